@@ -1,0 +1,17 @@
+public enum MechanicKind {
+    Blue,
+    Gold,
+    Green,
+    Lians,
+    Mummy,
+    Coins,
+    Locks,
+    Leafs,
+    Rotate,
+    AdditionalJoker,
+    NeedCardsInRow,
+    NeedCoinsLeft,
+    Scores,
+    NeedRemainingBoardCards,
+    StashDisabled,
+}

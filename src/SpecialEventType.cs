@@ -1,0 +1,4 @@
+public enum SpecialEventType {
+    NONE,
+    SALE_POPUP,
+}

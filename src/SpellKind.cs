@@ -1,0 +1,18 @@
+public enum SpellKind {
+    None,
+    TimeFreeze,
+    Shuffle,
+    ShuffleNoGold,
+    Joker,
+    Mega,
+    Killer,
+    AddMoves,
+    AddTime,
+    RemoveAllMummy,
+    ShowNextDeckCard,
+    ShowAllBoardCards,
+    RemoveAllLians,
+    OpenAllLocks,
+    RemoveAllLeafs,
+    RemoveCard,
+}

@@ -1,0 +1,4 @@
+public enum TutorialActionKind {
+    None,
+    BoosterTutorial,
+}

@@ -1,0 +1,11 @@
+public enum TutorialKind {
+    None,
+    BoosterJoker,
+    BoosterRemoveAllMummy,
+    BoosterLians,
+    BoosterOpenAllLocks,
+    BoosterRemoveAllLeafs,
+    BoosterRemoveCard,
+    BoosterShowAllBoardCards,
+    BoosterShowNextDeckCard,
+}

@@ -1,0 +1,4 @@
+public enum WinCondition {
+    None,
+    ClearBoard,
+}
