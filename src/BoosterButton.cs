@@ -46,7 +46,8 @@ public class BoosterButton : MonoBehaviour {
     }
 
     /// <summary>
-    /// Shows or hides the highlight; immediate is how NGUI would switch it, with no tween here.
+    /// Shows or hides the highlight object. It is always switched at once: there is no tween to skip
+    /// when immediate.
     /// </summary>
     public void SetHighlightedState(bool highlighted, bool immediate) {
         if (highlight) {
