@@ -9,7 +9,7 @@ using UnityEngine;
 /// and a check of the star score targets.
 /// </summary>
 public class LevelConfig : LevelConfigAbstract {
-    public List<SpellKind> boosters;
+    public List<SpellKind> boosters = new List<SpellKind>();
     public List<CardConfig> cards = new List<CardConfig>();
     public float numberOfColumns = 10f;
     public float numberOfRows = 5f;

@@ -94,6 +94,8 @@ public class LevelConfigTests {
         Assert.NotEqual(level.GetStructureHash(), otherDeck.GetStructureHash());
         Assert.NotEqual(level.GetFullHash(), otherGoals.GetFullHash());
         Assert.Equal(level.GetFullHash(), otherId.GetFullHash());
+        // A level without a boosters array hashes too.
+        Assert.NotEqual(level.GetFullHash(), Read("{}").GetFullHash());
     }
 
     [Fact]
