@@ -24,8 +24,7 @@ public class LevelsStatus
       if (levelsJson != null) {
         info.levels = new Dictionary<Campaign, CampaignInfo>();
         foreach (KeyValuePair<string, JSONValue> pair in levelsJson) {
-          // Unparseable or empty keys map to Campaign.None; two such keys make Add throw on the
-          // duplicate.
+          // Unparseable or empty keys map to Campaign.None; of two such keys the last one is kept.
           Campaign key = Campaign.None;
           try {
             string keyString = Utils.DecodeEncodedNonAsciiCharacters(pair.Key);
@@ -37,7 +36,7 @@ public class LevelsStatus
             Debug.LogError("Enum parse error " + e);
           }
           CampaignInfo campaignInfo = CampaignInfo.DeserializeJson(pair.Value.Obj);
-          info.levels.Add(key, campaignInfo);
+          info.levels[key] = campaignInfo;
         }
       }
         // Return parsed instance

@@ -25,6 +25,8 @@ public class ProgressTests {
         Assert.Equal(30, status.levels[Campaign.Campaign2].levelScores[1]);
         Assert.Equal(20, status.levels[Campaign.Campaign3].levelScores[1]);
         Assert.Empty(LevelsStatus.Deserialize("{}").levels);
+        // Two campaign keys that are empty or unknown both read as None.
+        Assert.Equal(2, LevelsStatus.Deserialize("{\"levels\":{\"\":{\"lastLevel\":1},\"Old\":{\"lastLevel\":2}}}").levels[Campaign.None].lastLevel);
     }
 
     [Fact]
