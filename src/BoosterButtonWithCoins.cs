@@ -11,11 +11,13 @@ public class BoosterButtonWithCoins : BoosterButton {
     public Color onAvailablePriceColor;
     public Color onUnavailablePriceColor;
 
-    public BoosterButtonWithCoins() {
-        // Subscribes to a static event in the constructor and never unsubscribes, so the handler
-        // can still be called after the component is destroyed; OnCoinsCountChange guards against
-        // that.
+    void OnEnable() {
+        // Follows the static coins event only while enabled, so a destroyed button is not kept.
         CoinsStrategyCards.OnCoinsCountChange += OnCoinsCountChange;
+    }
+
+    void OnDisable() {
+        CoinsStrategyCards.OnCoinsCountChange -= OnCoinsCountChange;
     }
 
     protected override void OnClick() {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 using Xunit;
 
@@ -15,8 +16,7 @@ public class GameTests : IDisposable {
     readonly List<GameObject> objects = new List<GameObject>();
     BoosterPanel panel;
 
-    // Buttons stay subscribed to the coins event: switching their objects off keeps them out of
-    // later tests.
+    // Switching the buttons' objects off takes them off the coins event, out of later tests.
     public void Dispose() {
         foreach (GameObject o in objects) {
             o.SetActive(false);
@@ -112,6 +112,19 @@ public class GameTests : IDisposable {
         gameLogic.GetCoinsStrategy().AddCoins(0);
         Assert.False(shuffle.highlight.activeSelf);
         Assert.Equal(Available, shuffle.coinsLabel.color);
+
+        // A button switched off leaves the coins event, which no longer keeps it.
+        WeakReference switchedOff = SwitchedOffButton();
+        GC.Collect();
+        Assert.False(switchedOff.IsAlive);
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    static WeakReference SwitchedOffButton() {
+        GameObject o = new GameObject("Joker");
+        BoosterButtonWithCoins button = o.AddComponent<BoosterButtonWithCoins>();
+        o.SetActive(false);
+        return new WeakReference(button);
     }
 
     [Fact]
