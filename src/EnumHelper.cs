@@ -10,24 +10,24 @@ public static class EnumHelper {
     /// <summary>
     /// Stops at the first campaign (0) instead of wrapping around.
     /// </summary>
-    public static Campaign GetPrevCampaign(Campaign campaign1) {
-        int num = (int) campaign1 - 1;
-        if (num < 0) {
-            num = 0;
+    public static Campaign GetPrevCampaign(Campaign campaign) {
+        int previous = (int) campaign - 1;
+        if (previous < 0) {
+            previous = 0;
         }
-        return (Campaign) num;
+        return (Campaign) previous;
     }
 
     /// <summary>
-    /// Wraps after value 10 back to 0, so 10 is treated as the last campaign; this limit must move
-    /// if campaigns are added.
+    /// Wraps after Campaign11 back to 0, so Campaign11 is treated as the last campaign; this limit
+    /// must move if campaigns are added.
     /// </summary>
-    public static Campaign GetNextCampaign(Campaign campaign1) {
-        int num = (int) campaign1 + 1;
-        if (num > 10) {
-            num = 0;
+    public static Campaign GetNextCampaign(Campaign campaign) {
+        int next = (int) campaign + 1;
+        if (next > (int) Campaign.Campaign11) {
+            next = 0;
         }
-        return (Campaign) num;
+        return (Campaign) next;
     }
 
     /// <summary>
