@@ -11,29 +11,29 @@ public class GiftTimer : MonoBehaviour
 	{
 		// Reuses any existing CountDown so repeated enables restart one timer rather than stacking
 		// components.
-		CountDown component = this.GetComponent<CountDown>() ?? base.gameObject.AddComponent<CountDown>();
-		if (component != null)
+		CountDown countDown = this.GetComponent<CountDown>() ?? base.gameObject.AddComponent<CountDown>();
+		if (countDown != null)
 		{
-			float num = 0f;
-			if (num > 0f)
+			float timeLeft = 0f;
+			if (timeLeft > 0f)
 			{
-				component.SetTimer(num, 0, this.hideSeconds, null);
-				component.SetSyncAction(new System.Action(this.CheckGiftTimer));
+				countDown.SetTimer(timeLeft, 0, this.hideSeconds, null);
+				countDown.SetSyncAction(this.CheckGiftTimer);
 				if (this.onTimerFinish != null)
 				{
-					component.onTimerFinished = this.onTimerFinish;
+					countDown.onTimerFinished = this.onTimerFinish;
 					return;
 				}
-				component.onTimerFinished = new System.Action(this.CheckGiftTimer);
+				countDown.onTimerFinished = this.CheckGiftTimer;
 				return;
 			}
 			else
 			{
-                component.GetComponent<UILabel>().text = "00:00";
-                component.SetTimer(0f, 15, this.hideSeconds, null);
+                countDown.GetComponent<UILabel>().text = "00:00";
+                countDown.SetTimer(0f, 15, this.hideSeconds, null);
 				// Finishing re-enters this method, so the zero-time check repeats on each
 				// countdown cycle.
-				component.onTimerFinished = new System.Action(this.CheckGiftTimer);
+				countDown.onTimerFinished = this.CheckGiftTimer;
 			}
 		}
 	}
@@ -41,9 +41,5 @@ public class GiftTimer : MonoBehaviour
 	private void OnEnable()
 	{
 		this.CheckGiftTimer();
-	}
-
-	public GiftTimer()
-	{
 	}
 }
