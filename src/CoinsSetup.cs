@@ -9,23 +9,22 @@ public class CoinsSetup {
     public CoinsSetup() {
         // Coin prices for boosters. AddTime has a price of zero, and a zero price makes the
         // booster button log an error and skip its progress update.
-        Dictionary<SpellKind, int> dictionary = new Dictionary<SpellKind, int>();
-        dictionary.Add(SpellKind.TimeFreeze, 300);
-        dictionary.Add(SpellKind.Shuffle, 200);
-        dictionary.Add(SpellKind.ShuffleNoGold, 300);
-        dictionary.Add(SpellKind.Joker, 500);
-        dictionary.Add(SpellKind.Mega, 300);
-        dictionary.Add(SpellKind.Killer, 300);
-        dictionary.Add(SpellKind.AddMoves, 1500);
-        dictionary.Add(SpellKind.AddTime, 0);
-        dictionary.Add(SpellKind.RemoveAllMummy, 300);
-        dictionary.Add(SpellKind.ShowNextDeckCard, 100);
-        dictionary.Add(SpellKind.ShowAllBoardCards, 300);
-        dictionary.Add(SpellKind.RemoveAllLians, 300);
-        dictionary.Add(SpellKind.OpenAllLocks, 300);
-        dictionary.Add(SpellKind.RemoveAllLeafs, 300);
-        dictionary.Add(SpellKind.RemoveCard, 500);
-        SpellPriceMap = dictionary;
+        SpellPriceMap = new Dictionary<SpellKind, int>();
+        SpellPriceMap.Add(SpellKind.TimeFreeze, 300);
+        SpellPriceMap.Add(SpellKind.Shuffle, 200);
+        SpellPriceMap.Add(SpellKind.ShuffleNoGold, 300);
+        SpellPriceMap.Add(SpellKind.Joker, 500);
+        SpellPriceMap.Add(SpellKind.Mega, 300);
+        SpellPriceMap.Add(SpellKind.Killer, 300);
+        SpellPriceMap.Add(SpellKind.AddMoves, 1500);
+        SpellPriceMap.Add(SpellKind.AddTime, 0);
+        SpellPriceMap.Add(SpellKind.RemoveAllMummy, 300);
+        SpellPriceMap.Add(SpellKind.ShowNextDeckCard, 100);
+        SpellPriceMap.Add(SpellKind.ShowAllBoardCards, 300);
+        SpellPriceMap.Add(SpellKind.RemoveAllLians, 300);
+        SpellPriceMap.Add(SpellKind.OpenAllLocks, 300);
+        SpellPriceMap.Add(SpellKind.RemoveAllLeafs, 300);
+        SpellPriceMap.Add(SpellKind.RemoveCard, 500);
     }
 
     /// <summary>
