@@ -57,34 +57,34 @@ public class SaleEvent : SpecialEvent
     }
     public new JsonObject SerializeJson()
     {
-      JsonObject source = new JsonObject();
+      JsonObject json = new JsonObject();
       // Type tag written first so the receiver can tell which event class to build.
-      source.Add("_t", "SaleEvent");
+      json.Add("_t", "SaleEvent");
       if (this.triggerData != null)
-          source.Add("triggerData", this.triggerData);
+          json.Add("triggerData", this.triggerData);
       if (this.offerData != null)
-          source.Add("offerData", this.offerData);
+          json.Add("offerData", this.offerData);
       // Zero values, nulls and NONE are left out, so a zero cooldown reads back as zero only
       // because GetLong yields a default.
       if (this.cooldownHours != 0)
-          source.Add("cooldownHours", this.cooldownHours);
+          json.Add("cooldownHours", this.cooldownHours);
       if (this.durationHours != 0)
-          source.Add("durationHours", this.durationHours);
+          json.Add("durationHours", this.durationHours);
         if (id!=0)
-            source.Add("id", id);
+            json.Add("id", id);
         if (eventType != SpecialEventType.NONE)
-            source.Add("eventType", Utils.EncodeNonAsciiCharacters(eventType.ToString()));
+            json.Add("eventType", Utils.EncodeNonAsciiCharacters(eventType.ToString()));
         if (gameId!=null)
-            source.Add("gameId", gameId);
+            json.Add("gameId", gameId);
         if (startFrom!=0)
-            source.Add("startFrom", startFrom);
+            json.Add("startFrom", startFrom);
         if (startTo!=0)
-            source.Add("startTo", startTo);
+            json.Add("startTo", startTo);
         if(place!=null)
-            source.Add("place", place);
+            json.Add("place", place);
 
 
-        return source;
+        return json;
     }
     #endregion
 }
