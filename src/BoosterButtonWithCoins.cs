@@ -70,7 +70,7 @@ public class BoosterButtonWithCoins : BoosterButton {
         if (boosterPrice != 0) {
             // The progress is a ratio that can go above 1, e.g. 450 coins for a 300 booster gives
             // 1.5.
-            SetProgress(((float) coinsAmount) / boosterPrice);
+            SetProgress(coinsAmount / boosterPrice);
         } else {
             Debug.LogError("Booster [" + spell + "] price is zero !");
         }

@@ -71,7 +71,7 @@ public class CampaignInfo
         string levelScoresStr = string.Empty;
         foreach(KeyValuePair<int,int> pair in levelScores)
         {
-            levelScoresStr += string.Empty + pair.Key + "=" + pair.Value + "  ";
+            levelScoresStr += pair.Key + "=" + pair.Value + "  ";
         }
         return string.Format("Last level: {0}, levelScores count: {1}, levelScores: {2}", lastLevel, levelScores.Count, levelScoresStr);
     }

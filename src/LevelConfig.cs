@@ -387,7 +387,7 @@ public class LevelConfig : LevelConfigAbstract {
     /// </summary>
     public string GetIntegrityCheckError() {
         if (TargetScore3 <= TargetScore2 || TargetScore2 <= 0) {
-            return string.Format("Second and third star koef are WRONG: " + TargetScore2 + " " + TargetScore3);
+            return "Second and third star koef are WRONG: " + TargetScore2 + " " + TargetScore3;
         }
 
         return null;
@@ -424,9 +424,7 @@ public class LevelConfig : LevelConfigAbstract {
     }
 
     public override string GetLostTargetText(LostCondition lostCondition) {
-        string conditionKey = lostCondition.ToString();
-        string text = Localization.Get(conditionKey).Trim();
-        return text;
+        return Localization.Get(lostCondition.ToString()).Trim();
     }
 
     /// <summary>
