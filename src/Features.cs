@@ -133,9 +133,6 @@ public class Features {
     /// </summary>
     public static Dictionary<string, Feature[]> features;
 
-    public Features() {
-    }
-
     /// <summary>
     /// Returns the copy steps for a display name, or null for an unknown name. A null name throws
     /// from TryGetValue, since Dictionary keys cannot be null.
