@@ -14,14 +14,14 @@ public class GameUpdate : RequestDecoder<GameUpdate>
   {
   }
 
-  public GameUpdate(List<GameStat> requests, string clientid)
+  public GameUpdate(List<GameStat> gameStats, string clientid)
   {
     this.clientid = clientid;
     // Copies the list so later changes to the caller's list don't alter this batch; a null list
     // throws here.
-    stats = new List<GameStat>(requests.Count);
-    for (int i = 0; i < requests.Count; ++i) {
-      stats.Add(requests[i]);
+    stats = new List<GameStat>(gameStats.Count);
+    for (int i = 0; i < gameStats.Count; ++i) {
+      stats.Add(gameStats[i]);
     }
   }
 
